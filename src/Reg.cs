@@ -22,10 +22,9 @@ namespace FSViewlet
         private static RegistryKey softwareKey = Registry.LocalMachine.OpenSubKey(softwareKeyName, true);
         /// <summary>
         /// Both keys open for writing in the static initializer, so the first touch of any member
-        /// needs write access to HKLM; a missing FSViewlet key leaves this null and every accessor
-        /// then throws.
+        /// needs write access to HKLM; a missing FSViewlet key is created there.
         /// </summary>
-        private static RegistryKey fsViewletKey = softwareKey.OpenSubKey(fsViewletKeyName, true);
+        private static RegistryKey fsViewletKey = softwareKey.CreateSubKey(fsViewletKeyName);
         public static string fsHostUrl
         {
             get
